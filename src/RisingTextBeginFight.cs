@@ -1,0 +1,61 @@
+using UnityEngine;
+using System.Collections;
+
+[RequireComponent(typeof( TextMesh ))]
+public class RisingTextBeginFight : MonoBehaviour
+{
+	private Vector3 crds_delta;
+	private float alpha;
+	private float life_loss;
+	private Camera cam;
+	public Color color = Color.white;
+	
+	private bool begin = true;
+	
+	/// <summary>
+	/// Captured once when the component is created; setup receives it but never reads it.
+	/// </summary>
+	private int storedCPC = GameState.cpc;
+	
+	// You can just call this function and it will setup the text props and begin to play with no other setup required
+	public void setup(int points, float duration, float rise_speed )
+	{
+		GetComponent< TextMesh >().text = "FIGHT! FIGHT! FIGHT!";
+		life_loss = 1f / duration;
+		crds_delta = new Vector3( 0, rise_speed, 0 );
+	}
+	
+	// In the case where the function above isn't called, supply default alpha stuff
+	private void Start()
+	{
+		alpha = 1.0f;
+		cam = Camera.main;
+		crds_delta = new Vector3( 0, 1.0f, 0 );
+		life_loss = 0.5f;
+	}
+	
+	private void Update()
+	{
+		if(begin == true)
+		{
+			setup (storedCPC, 1.0f, 0.5f);
+			StartCoroutine(destroyText ());
+			// Start runs again after setup, resetting rise speed to 1 and life_loss to 0.5; only
+			// the text survives.
+			Start();
+			begin = false;
+		}
+		
+		transform.Translate( crds_delta * Time.deltaTime );
+		transform.LookAt( cam.transform.position );
+		transform.rotation = cam.transform.rotation;
+	}
+	
+	private IEnumerator destroyText()
+	{
+		// Removed 30 seconds after its first frame.
+		yield return new WaitForSeconds(30);
+		Destroy(gameObject);
+	}
+	
+}

@@ -1,0 +1,62 @@
+using UnityEngine;
+using System.Collections;
+
+[RequireComponent(typeof( TextMesh ))]
+public class RisingTextNoCoin : MonoBehaviour
+{
+	private Vector3 crds_delta;
+	private float alpha;
+	private float life_loss;
+	private Camera cam;
+	public Color color = Color.white;
+	
+	private bool begin = true;
+	
+	/// <summary>
+	/// Snapshot of GameState.cpc taken when the component is created.
+	/// </summary>
+	private int storedCPC = GameState.cpc;
+	
+	// You can just call this function and it will setup the text props and begin to play with no other setup required
+	public void setup(int points, float duration, float rise_speed )
+	{
+		GetComponent< TextMesh >().text = "YOU NEED 2 COINS!";
+		life_loss = 1f / duration;
+		crds_delta = new Vector3( 0, rise_speed, 0 );
+	}
+	
+	// In the case where the function above isn't called, supply default alpha stuff
+	private void Start()
+	{
+		alpha = 1.0f;
+		cam = Camera.main;
+		crds_delta = new Vector3( 0, 1.0f, 0 );
+		life_loss = 0.5f;
+	}
+	
+	private void Update()
+	{
+		if(begin == true)
+		{
+			setup (storedCPC, 1.0f, 0.5f);
+			StartCoroutine(destroyText ());
+			// Re-running Start after setup restores the default rise of 1 unit per second and
+			// life_loss of 0.5.
+			Start();
+			begin = false;
+		}
+		
+		transform.Translate( crds_delta * Time.deltaTime );
+		transform.LookAt( cam.transform.position );
+		// The copied camera rotation replaces the LookAt result every frame.
+		transform.rotation = cam.transform.rotation;
+	}
+	
+	private IEnumerator destroyText()
+	{
+		// Destroyed 30 seconds after the first Update.
+		yield return new WaitForSeconds(30);
+		Destroy(gameObject);
+	}
+	
+}
