@@ -15,7 +15,7 @@ public class RisingTextBeginFight : MonoBehaviour
 	/// <summary>
 	/// Captured once when the component is created; setup receives it but never reads it.
 	/// </summary>
-	private int storedCPC = GameState.cpc;
+	private int storedCPC = game.cpc;
 	
 	// You can just call this function and it will setup the text props and begin to play with no other setup required
 	public void setup(int points, float duration, float rise_speed )

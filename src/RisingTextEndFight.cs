@@ -13,15 +13,15 @@ public class RisingTextEndFight : MonoBehaviour
 	private bool begin = true;
 	
 	/// <summary>
-	/// Snapshot of GameState.cpc taken at creation.
+	/// Snapshot of game.cpc taken at creation.
 	/// </summary>
-	private int storedCPC = GameState.cpc;
+	private int storedCPC = game.cpc;
 	
 	// You can just call this function and it will setup the text props and begin to play with no other setup required
 	public void setup(int points, float duration, float rise_speed )
 	{
-		// The text is read from GameState on the first frame, not when the object is spawned.
-		GetComponent< TextMesh >().text = GameState.endFightText;
+		// The text is read from game on the first frame, not when the object is spawned.
+		GetComponent< TextMesh >().text = game.endFightText;
 		life_loss = 1f / duration;
 		crds_delta = new Vector3( 0, rise_speed, 0 );
 	}

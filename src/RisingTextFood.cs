@@ -13,9 +13,9 @@ public class RisingTextFood : MonoBehaviour
 	private bool begin = true;
 	
 	/// <summary>
-	/// Copied from GameState.cpc at creation; later changes are not seen.
+	/// Copied from game.cpc at creation; later changes are not seen.
 	/// </summary>
-	private int storedCPC = GameState.cpc;
+	private int storedCPC = game.cpc;
 	
 	// You can just call this function and it will setup the text props and begin to play with no other setup required
 	public void setup(int points, float duration, float rise_speed )

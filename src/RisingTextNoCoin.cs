@@ -13,9 +13,9 @@ public class RisingTextNoCoin : MonoBehaviour
 	private bool begin = true;
 	
 	/// <summary>
-	/// Snapshot of GameState.cpc taken when the component is created.
+	/// Snapshot of game.cpc taken when the component is created.
 	/// </summary>
-	private int storedCPC = GameState.cpc;
+	private int storedCPC = game.cpc;
 	
 	// You can just call this function and it will setup the text props and begin to play with no other setup required
 	public void setup(int points, float duration, float rise_speed )

@@ -39,13 +39,13 @@ public class TrashBin : MonoBehaviour
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
-			HoboPlayer.targetObjectName = gameObject.transform.name;
-			HoboPlayer.targetClicked = true;
-			HoboPlayer.moveForward = true;
+			hobo.targetObjectName = gameObject.transform.name;
+			hobo.targetClicked = true;
+			hobo.moveForward = true;
 			
 			if(binFull)
 			{
-				HoboPlayer.targetAction = "food";
+				hobo.targetAction = "food";
 			}
 			
 			// A click empties the bin whether or not it held food.

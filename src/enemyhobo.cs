@@ -11,7 +11,7 @@ public class enemyhobo : MonoBehaviour
 	public string thisType = "enemyhobo";
 	public Transform hoboTransform;
 	public static bool shake;
-	private float speed = GameState.enemyHoboSpeed;
+	private float speed = game.enemyHoboSpeed;
 	private Vector3 target;
 	private float preSetSpeed;
 	private Vector3 start;
@@ -51,12 +51,12 @@ public class enemyhobo : MonoBehaviour
 		
 		int thisInt = animator.GetInteger("animation");
 		
-		if(thisInt == 1 && GameState.audioBool) {
+		if(thisInt == 1 && game.audioBool) {
 			audio.enabled = true;
 		}
 		
-		if(thisInt == 0 || GameState.gameOver) {
-			if(GameState.audioBool) {
+		if(thisInt == 0 || game.gameOver) {
+			if(game.audioBool) {
 				audio.enabled = false;
 			}
 		}
@@ -74,7 +74,7 @@ public class enemyhobo : MonoBehaviour
 			animationStateSet = true;
 		}
 		
-		if(GameState.beginBumFight)
+		if(game.beginBumFight)
 		{
 			collider.enabled = true;
 		}
@@ -110,7 +110,7 @@ public class enemyhobo : MonoBehaviour
 			
 		// justFought blocks a refight for 1.5 s, or 30 s past day 5; textSet allows one begin text
 		// until endBumfight clears it.
-		if(distance < GameState.enemyHoboFightDistance && !justFought)
+		if(distance < game.enemyHoboFightDistance && !justFought)
 		{	
 			if(!textSet) {
 			Vector3 TextBeginFightPos = new Vector3(-2,-7,-14);
@@ -120,11 +120,11 @@ public class enemyhobo : MonoBehaviour
 			}
 			
 			animator.SetInteger("animation",1);
-			HoboPlayer.render = false;
-			GameState.publicallyFighting = true;
-			HoboPlayer.targetClicked = false;
+			hobo.render = false;
+			game.publicallyFighting = true;
+			hobo.targetClicked = false;
 			
-			GameState.beginBumFight = true;
+			game.beginBumFight = true;
 			
 			justFought = true;
 			
@@ -194,8 +194,8 @@ public class enemyhobo : MonoBehaviour
 		if(Input.GetMouseButtonDown(0))
 		{
 			// Each tap adds 5 while the count is below 100.
-			if(GameState.fightTap < 100 && GameState.beginBumFight) {
-				GameState.fightTap += 5;
+			if(game.fightTap < 100 && game.beginBumFight) {
+				game.fightTap += 5;
 			} 
 		}
 	}
@@ -244,7 +244,7 @@ public class enemyhobo : MonoBehaviour
 	{
 		float waitTime = 1.5f; 
 		
-		if(GameState.pastDay5)
+		if(game.pastDay5)
 		{
 			waitTime = 30; 
 		}
@@ -271,12 +271,12 @@ public class enemyhobo : MonoBehaviour
 		
 		yield return new WaitForSeconds(.5f);
 		animator.SetInteger("animation",0);
-		HoboPlayer.targetClicked = true;
-		HoboPlayer.weFought = true;
-		HoboPlayer.render = true;
-		GameState.publicallyFighting = false;
+		hobo.targetClicked = true;
+		hobo.weFought = true;
+		hobo.render = true;
+		game.publicallyFighting = false;
 		// Yields 0, 1 or 2.
-		GameState.makeAfterDay5FightHard = UnityEngine.Random.Range(0, 3);
+		game.makeAfterDay5FightHard = UnityEngine.Random.Range(0, 3);
 		textSet = false;
 	}
 	

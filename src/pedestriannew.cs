@@ -131,7 +131,7 @@ public class pedestriannew : MonoBehaviour {
 			{
 				
 				GameObject newBin = GameObject.Find(targetBin);
-				bin structure = newBin.GetComponent<bin>();
+				TrashBin structure = newBin.GetComponent<TrashBin>();
 				if(game.audioBool == true) { audio.Play(); }
 				structure.binFull = true;
 				isTargetBin = false;

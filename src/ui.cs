@@ -442,7 +442,7 @@ ui : MonoBehaviour
 				hobo.resetStaticVars ();
 				enemyhobo.resetStaticVars ();
 				pedestriannew.resetStaticVars ();
-				bin.resetStaticVars ();
+				TrashBin.resetStaticVars ();
 				resetStaticVars ();
 				Application.LoadLevel ("mainmenu");
 			}
@@ -461,7 +461,7 @@ ui : MonoBehaviour
 				hobo.resetStaticVars ();
 				enemyhobo.resetStaticVars ();
 				pedestriannew.resetStaticVars ();
-				bin.resetStaticVars ();
+				TrashBin.resetStaticVars ();
 				resetStaticVars ();
 				// Reloads the current scene for a fresh run, after the same static reset.
 				Application.LoadLevel (Application.loadedLevel);
@@ -474,7 +474,7 @@ ui : MonoBehaviour
 				hobo.resetStaticVars ();
 				enemyhobo.resetStaticVars ();
 				pedestriannew.resetStaticVars ();
-				bin.resetStaticVars ();
+				TrashBin.resetStaticVars ();
 				resetStaticVars ();
 				Application.LoadLevel ("mainmenu");
 			}
