@@ -453,7 +453,7 @@ public class game : MonoBehaviour
         // fightTapDecreaseTime during that time gets overwritten.
         float previousTapDecTime = fightTapDecreaseTime;
         fightTapDecreaseTime = 6.0f;
-        activePowerUp = "[Iron First]";
+        activePowerUp = "[Iron Fist]";
         yield return new WaitForSeconds(10f);
         activePowerUp = string.Empty;
         fightTapDecreaseTime = previousTapDecTime;
@@ -474,7 +474,7 @@ public class game : MonoBehaviour
     {
         hotdoghpc = 20;
         activePowerUp = "[Beggers Delight]";
-        yield return new WaitForSeconds(0.2f);
+        yield return new WaitForSeconds(10f);
         activePowerUp = string.Empty;
         hotdoghpc = 10;
     }
