@@ -86,7 +86,7 @@ public class RuleTests
 		Play.Start("test");
 		PlayerPrefs.SetFloat("High Score", 9);
 		Play.Until(() => Play.Shows("Your Hobo Died!"), 60);
-		Play.Wait(Play.Frame);
+		Play.Wait(0.1f);
 		Assert.Equal(9, PlayerPrefs.GetFloat("High Score"));
 		Assert.True(Play.Shows("Your best score is 9 Days"));
 	}

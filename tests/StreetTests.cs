@@ -210,12 +210,12 @@ public class StreetTests
 		Play.Start("test");
 		PlayerPrefs.SetFloat("High Score", 0.1f);
 		Play.Until(() => Play.Shows("Your Hobo Died!"), 60);
-		Play.Wait(Play.Frame);
+		Play.Wait(0.1f);
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(game.endScore > 0.1f);
 		Assert.Equal(game.endScore, PlayerPrefs.GetFloat("High Score"));
 		Assert.True(Play.Shows("You Survived " + game.endScore + " Days"));
-		Assert.True(Play.Shows("Your best score is 0.1 Days"));
+		Assert.True(Play.Shows("Your best score is " + game.endScore + " Days"));
 
 		Play.Click("endGameNewGame");
 		Assert.Equal("test", Application.loadedLevelName);
