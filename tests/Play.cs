@@ -83,6 +83,14 @@ static class Play
 		Wait(Frame);
 	}
 
+	/// <summary>
+	/// Where the last frame drew the shop's upgrade button, grey or not.
+	/// </summary>
+	public static float UpgradeButtonX()
+	{
+		return Host.LastScreen.First(drawn => drawn.text.StartsWith("upgradebutton")).rect.x;
+	}
+
 	public static void Tap(string name)
 	{
 		Assert.True(Host.Tap(name));

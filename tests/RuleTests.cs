@@ -113,7 +113,7 @@ public class RuleTests
 		Assert.False(hobo.targetClicked);
 		Assert.True(Play.Shows("Lead Belly - 5c"));
 		Assert.True(Play.Shows("upgradebutton") || Play.Shows("upgradebuttonGrey"));
-		Assert.Equal(24, Host.LastScreen.Find(drawn => drawn.text.StartsWith("upgradebutton")).rect.x);
+		Assert.Equal(24, Play.UpgradeButtonX());
 	}
 
 	[Fact]

@@ -16,11 +16,6 @@ public class StreetTests
 		return GameObject.Find(name).transform;
 	}
 
-	static float UpgradeButtonX()
-	{
-		return Host.LastScreen.First(drawn => drawn.text.StartsWith("upgradebutton")).rect.x;
-	}
-
 	static float PostedScore()
 	{
 		List<LeaderboardEntry> posted = null;
@@ -170,14 +165,14 @@ public class StreetTests
 		Assert.True(Play.Shows("Lead Belly - Got"));
 		Assert.True(Play.Shows("upgradebuttonGrey"));
 		Play.Wait(1.1f);
-		Assert.True(UpgradeButtonX() < 0);
+		Assert.True(Play.UpgradeButtonX() < 0);
 
 		Play.Wait(9);
 		Assert.False(Play.Shows("[Lead Belly]"));
 		Assert.Equal(5f, game.healthDecreaseTime);
 		Play.Until(() => !ui.btn1text1.EndsWith("Got"), 10);
 		Play.Wait(1.1f);
-		Assert.Equal(24, UpgradeButtonX());
+		Assert.Equal(24, Play.UpgradeButtonX());
 	}
 
 	[Fact]
