@@ -1,6 +1,7 @@
 // Starts the game: registers the four levels, loads "mainmenu" and reads typed commands, one a
 // line, until the input ends. After each it prints the level, what the last frame drew on the
-// screen and each active object with its place.
+// screen and each active object with its place. A click, tap or key runs its own frame and one
+// more before the print, so that the print shows what the input did.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -62,7 +63,8 @@ public static class Program
 			Console.WriteLine("cannot read \"" + line + "\": type click X Y, tap NAME, key Escape or wait S");
 			return false;
 		}
-		Host.Run(1, frameLength);
+		// The input's frame handles it; the next one draws and sounds what it changed.
+		Host.Run(2, frameLength);
 		return true;
 	}
 

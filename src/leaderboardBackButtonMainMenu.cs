@@ -6,10 +6,7 @@ public class leaderboardBackButtonMainMenu : MonoBehaviour
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
-        // Goes back to the menu scene with time running. The object is hidden first, so that
-        // leaderboardStart's Update cannot set the scale back to 0 before the load.
-        gameObject.SetActive(false);
-        Time.timeScale = 1.0f;
+        // Goes back to the menu scene. Time.timeScale is not reset here.
         Application.LoadLevel("mainmenu");
 		}
 	}

@@ -27,6 +27,7 @@ public class mainmenuui : MonoBehaviour
     
     void Start ()
 	{
+        Time.timeScale = 1.0f;
         if(FacebookManager.Instance.LoggedIn){
         }
 

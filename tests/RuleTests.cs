@@ -131,11 +131,27 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void TimeRunsAgainInTheTutorialAfterTheLeaderboard()
+	public void TimeRunsAgainInTheTutorialAfterEachWayBackToTheMenu()
 	{
 		Play.Start("leaderboard");
 		Assert.Equal(0, Time.timeScale);
 		Play.Tap("leaderboard");
+		WalkerMovesInTheTutorial();
+
+		Play.Start("test");
+		Play.Escape();
+		Play.Click("endGameHighScores");
+		WalkerMovesInTheTutorial();
+
+		Play.Start("test");
+		Play.Until(() => Play.Shows("Your Hobo Died!"), 60);
+		Play.Click("endGameMainMenu");
+		WalkerMovesInTheTutorial();
+	}
+
+	static void WalkerMovesInTheTutorial()
+	{
+		Assert.Equal("mainmenu", Application.loadedLevelName);
 		Play.Wait(Play.Frame);
 		Play.Click("howtoplayButton");
 		Transform walker = GameObject.Find("walker").transform;
