@@ -196,7 +196,7 @@ public class hobo : MonoBehaviour
     
     /// <summary>
     /// The slap hits after 0.5 s and takes 10 health, then after another second restores the speed
-    /// that was saved before the slowdown.
+    /// from game.hoboSpeed, as slowDownRoutine does.
     /// </summary>
     IEnumerator shakeTime() {
     yield return new WaitForSeconds(0.5f);
@@ -213,7 +213,7 @@ public class hobo : MonoBehaviour
     
     
     yield return new WaitForSeconds(1f);
-    speed = preSetSpeed;
+    speed = game.hoboSpeed;
     shake = false;
     }
     

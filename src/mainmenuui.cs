@@ -51,8 +51,9 @@ public class mainmenuui : MonoBehaviour
             initialSoundTexture = true;
         }
         
-            // Any click closes the credits, including the click that opened them in OnGUI.
-            if (Input.GetMouseButtonDown(0))
+            // A click closes the credits when it is released; its press came while the menu
+            // buttons were hidden, so none of them takes the click.
+            if (Input.GetMouseButtonUp(0))
             {
                 credits = false;
                 
@@ -168,7 +169,7 @@ public class mainmenuui : MonoBehaviour
                     GameObject[] gos = FindObjectsOfType<GameObject>();
     
                     foreach(GameObject go in gos){
-                    go.BroadcastMessage("OnFacebookLogin", SendMessageOptions.DontRequireReceiver);
+                    go.SendMessage("OnFacebookLogin", SendMessageOptions.DontRequireReceiver);
                     }
                 Application.LoadLevel("leaderboard");
                 }

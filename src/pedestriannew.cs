@@ -92,8 +92,9 @@ public class pedestriannew : MonoBehaviour {
 		if(slowDown)
 		{
 
-			// The original speed is restored one second later by slowDownRoutine.
-			preSetSpeed = speed;
+			// The original speed, saved at the first slowdown, is restored one second later by
+			// slowDownRoutine.
+			if(preSetSpeed == 0) { preSetSpeed = speed; }
 			speed = 1f;
 			StartCoroutine(slowDownRoutine());
 			slowDown = false;
@@ -180,11 +181,11 @@ public class pedestriannew : MonoBehaviour {
 			hobo.targetObjectName = transform.gameObject.transform.name;
 			hobo.targetClicked = true;
 			hobo.moveForward = true;
-			// Results above 7 send the vagrant to take a slap, and results below 7 send it to beg
+			// Results above 7 send the vagrant to take a slap, and results up to 7 send it to beg
 			// a coin.
 			int slapOrCoinChance = Random.Range(0, game.pedestrianSlapOrCoinUpper);
 			if(slapOrCoinChance > 7){ hobo.targetAction = "slap"; alreadySlapped = true; }
-			if(slapOrCoinChance < 7){ hobo.targetAction = "coin"; alreadySlapped = false; }
+			if(slapOrCoinChance <= 7){ hobo.targetAction = "coin"; alreadySlapped = false; }
 		}
 	
 	}

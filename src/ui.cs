@@ -496,7 +496,7 @@ ui : MonoBehaviour
 							// objects without OnFacebookLogin are skipped without error.
 							GameObject[] gos = FindObjectsOfType<GameObject> ();
 							foreach (GameObject g in gos) {
-								g.BroadcastMessage ("OnFacebookLogin", SendMessageOptions.DontRequireReceiver);
+								g.SendMessage ("OnFacebookLogin", SendMessageOptions.DontRequireReceiver);
 							}
 							FacebookManager
 								.Instance
@@ -538,7 +538,7 @@ ui : MonoBehaviour
 						if (FacebookManager.Instance.LoggedIn) {
 							GameObject[] gos = FindObjectsOfType<GameObject> ();
 							foreach (GameObject g in gos) {
-								g.BroadcastMessage ("OnFacebookLogin", SendMessageOptions.DontRequireReceiver);
+								g.SendMessage ("OnFacebookLogin", SendMessageOptions.DontRequireReceiver);
 							}
 							leaderboardObject.SetActive (true);
 							displayEndGame = false;

@@ -58,6 +58,12 @@ public class StreetTests
 
 		Play.Until(() => !hobo.targetClicked, 3);
 		Assert.True(Vector3.Distance(home, Place("hobo").position) < 0.2f);
+
+		// This seed's roll is 7, the top of the coin's range.
+		Play.Start("test", 13);
+		Play.Tap("pedestrian1");
+		Play.Until(() => !hobo.moveForward, 3);
+		Assert.Equal(1, game.coinCount);
 	}
 
 	[Fact]
@@ -76,6 +82,19 @@ public class StreetTests
 		Assert.True(hobo.shake);
 		Assert.True(Play.Rises("SLAP!!!"));
 		Assert.Equal(0, game.coinCount);
+
+		// A second slap while still slowed, then the hobo walks at game.hoboSpeed again.
+		Play.Start("test", 29);
+		Play.Tap("pedestrian1");
+		Play.Until(() => !hobo.moveForward, 3);
+		Play.Tap("pedestrian1");
+		Play.Until(() => !hobo.targetClicked, 10);
+		Assert.Equal(0, game.coinCount);
+		Play.Wait(3);
+		Play.Tap("hotdogstand");
+		float x = Place("hobo").position.x;
+		Play.Wait(Play.Frame);
+		Assert.Equal(5 * Play.Frame, Place("hobo").position.x - x, 2);
 	}
 
 	[Fact]

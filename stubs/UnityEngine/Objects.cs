@@ -135,7 +135,7 @@ namespace UnityEngine
 			return Host.objects.Find(go => go.active && go.name == name);
 		}
 
-		public void BroadcastMessage(string methodName, SendMessageOptions options)
+		public void SendMessage(string methodName, SendMessageOptions options)
 		{
 			foreach (Component component in components.ToArray())
 			{

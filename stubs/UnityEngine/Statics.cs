@@ -58,6 +58,14 @@ namespace UnityEngine
 			return button == 0 && Host.mouseDown;
 		}
 
+		/// <summary>
+		/// True in a frame that has a click or a tap: a click is pressed and released in one frame.
+		/// </summary>
+		public static bool GetMouseButtonUp(int button)
+		{
+			return button == 0 && Host.mouseDown;
+		}
+
 		public static bool GetKeyDown(KeyCode key)
 		{
 			return Host.key == key;
