@@ -63,7 +63,7 @@ namespace UnityEngine
 		/// </summary>
 		public static bool GetMouseButtonUp(int button)
 		{
-			return button == 0 && Host.mouseDown;
+			return GetMouseButtonDown(button);
 		}
 
 		public static bool GetKeyDown(KeyCode key)
