@@ -95,7 +95,7 @@ public class game : MonoBehaviour
             audioBool = false;
         }
         if (FacebookManager.Instance.LoggedIn){
-        FacebookManager.Instance.PostScore((float)PlayerPrefs.GetFloat("High Score"), () => {
+        FacebookManager.Instance.PostScore(PlayerPrefs.GetFloat("High Score"), () => {
         },
         reason => {
             return;
@@ -115,7 +115,7 @@ public class game : MonoBehaviour
         });
 
         }
-        FacebookManager.Instance.PostScore((float)PlayerPrefs.GetFloat("High Score"), () => {
+        FacebookManager.Instance.PostScore(PlayerPrefs.GetFloat("High Score"), () => {
         },
         reason => {
             return;
@@ -162,7 +162,7 @@ public class game : MonoBehaviour
         if (updateFBScores == true)
         {
             endScore = dayCount;
-            previousBest = (float)PlayerPrefs.GetFloat("High Score");
+            previousBest = PlayerPrefs.GetFloat("High Score");
             if(endScore > PlayerPrefs.GetFloat("High Score"))
             {
                 PlayerPrefs.SetFloat ("High Score", endScore);

@@ -14,7 +14,7 @@ public class leaderboardStart : MonoBehaviour
         Time.timeScale = 0.0f;
         game.globalHealth = 99;
         if(FacebookManager.Instance.LoggedIn){
-        FacebookManager.Instance.PostScore((float)PlayerPrefs.GetFloat("High Score"), () => {
+        FacebookManager.Instance.PostScore(PlayerPrefs.GetFloat("High Score"), () => {
         },
         reason => {
             return;

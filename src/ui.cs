@@ -685,11 +685,11 @@ ui : MonoBehaviour
 		// but GUI counts from the top, hence Screen.height - y.
 		Vector3 hoboPos = camera.WorldToScreenPoint (enemyHobo.position);
 		int cloudX = (int)hoboPos.x - (int)(0.09375f * Screen.width);
-		int cloudY = (int)Screen.height - (int)hoboPos.y - (int)(0.18518518f * Screen.height);
+		int cloudY = Screen.height - (int)hoboPos.y - (int)(0.18518518f * Screen.height);
 		int cloudTextShadowX = (int)hoboPos.x - (int)(0.0703125f * Screen.width);
-		int cloudTextShadowY = (int)Screen.height - (int)hoboPos.y - (int)(0.18240741f * Screen.height);
+		int cloudTextShadowY = Screen.height - (int)hoboPos.y - (int)(0.18240741f * Screen.height);
 		int cloudTextX = (int)hoboPos.x - (int)(0.072916664f * Screen.width);
-		int cloudTextY = (int)Screen.height - (int)hoboPos.y - (int)(0.17962962f * Screen.height);
+		int cloudTextY = Screen.height - (int)hoboPos.y - (int)(0.17962962f * Screen.height);
 		bool showText = true;
 
 		// Frame 26 is the blank texture. It hides the cloud and its text when there is no active
