@@ -114,7 +114,7 @@ public class enemyhobo : MonoBehaviour
 		{	
 			if(!textSet) {
 			Vector3 TextBeginFightPos = new Vector3(-2,-7,-14);
-			GameObject RisingTextBeginFightInstance = Instantiate(Resources.Load("RisingTextBeginFight"), TextBeginFightPos, transform.rotation) as GameObject;
+			Instantiate(Resources.Load("RisingTextBeginFight"), TextBeginFightPos, transform.rotation);
 			textSet = true;
 			text2set = false;
 			}
@@ -265,7 +265,7 @@ public class enemyhobo : MonoBehaviour
 	{
 		if(!text2set) {
 		Vector3 TextEndFightPos = new Vector3(-2,-7,-14);
-		GameObject RisingTextSlapInstance = Instantiate(Resources.Load("RisingTextEndFight"), TextEndFightPos, transform.rotation) as GameObject;
+		Instantiate(Resources.Load("RisingTextEndFight"), TextEndFightPos, transform.rotation);
 		text2set = true;
 		}
 		

@@ -144,7 +144,7 @@ public class hobo : MonoBehaviour
          audio.clip = coinAudio;
          audio.Play();
         }
-         Object RisingTextCoinInstance = Instantiate(Resources.Load("RisingText"), transform.position, transform.rotation);
+         Instantiate(Resources.Load("RisingText"), transform.position, transform.rotation);
          }
          
          if(targetAction == "food")
@@ -155,7 +155,7 @@ public class hobo : MonoBehaviour
          audio.clip = foodAudio;
          audio.Play();
         }
-         Object RisingTextFoodInstance = Instantiate(Resources.Load("RisingTextFood"), transform.position, transform.rotation);
+         Instantiate(Resources.Load("RisingTextFood"), transform.position, transform.rotation);
          }
          
          if(targetAction == "hotdog")
@@ -167,14 +167,14 @@ public class hobo : MonoBehaviour
          audio.clip = foodAudio;
          audio.Play();
         }
-         Object RisingTextFoodHotInstance = Instantiate(Resources.Load("RisingTextFood"), transform.position, transform.rotation);
+         Instantiate(Resources.Load("RisingTextFood"), transform.position, transform.rotation);
          // The hot dog costs 2 coins; the stand only sets "hotdog" when at least 2 coins are held.
          game.coinCount = game.coinCount-2;
          }
          
          if(targetAction == "nocoin")
          {
-         Object RisingTextNoCoinInstance = Instantiate(Resources.Load("RisingTextNoCoin"), transform.position, transform.rotation);
+         Instantiate(Resources.Load("RisingTextNoCoin"), transform.position, transform.rotation);
          }
          
          }
@@ -202,7 +202,7 @@ public class hobo : MonoBehaviour
     yield return new WaitForSeconds(0.5f);
     shake = true;
     
-        GameObject RisingTextSlapInstance = Instantiate(Resources.Load("RisingTextSlap"), transform.position, transform.rotation) as GameObject;
+        Instantiate(Resources.Load("RisingTextSlap"), transform.position, transform.rotation);
         if(game.audioBool == true)
         {
         audio.clip = slapAudio;
