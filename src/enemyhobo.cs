@@ -49,13 +49,13 @@ public class enemyhobo : MonoBehaviour
 		AnimatorInt = animator.GetInteger("animation");
 
 		
-		int thisInt = animator.GetInteger("animation");
+		int animationState = animator.GetInteger("animation");
 		
-		if(thisInt == 1 && game.audioBool) {
+		if(animationState == 1 && game.audioBool) {
 			audio.enabled = true;
 		}
 		
-		if(thisInt == 0 || game.gameOver) {
+		if(animationState == 0 || game.gameOver) {
 			if(game.audioBool) {
 				audio.enabled = false;
 			}
@@ -63,7 +63,7 @@ public class enemyhobo : MonoBehaviour
 		
 		// On the first frame the block below disables the animator anyway; later a nonzero
 		// animation value re-enables it.
-		if(thisInt > 0)
+		if(animationState > 0)
 		{
 			animator.enabled = true;
 		}

@@ -75,8 +75,8 @@ public class mainmenuui : MonoBehaviour
         float desiredAspectIPad = 8.0f/5.0f;
         float currentAspect = (float)Screen.width/(float)Screen.height;
 
-        float playButtonW = Screen.width;
-        float playButtonH = Screen.height;
+        float screenWidth = Screen.width;
+        float screenHeight = Screen.height;
 
         float logoX = 775.0f/1920.0f * Screen.width;
         float logoY = 130.0f/1080.0f * Screen.height;
@@ -112,29 +112,29 @@ public class mainmenuui : MonoBehaviour
         currentCredits = creditssquare;
 		}
         
-        GUI.DrawTexture(new Rect (0, 0, (int)playButtonW, (int)playButtonH), background);
+        GUI.DrawTexture(new Rect (0, 0, (int)screenWidth, (int)screenHeight), background);
 		
         GUI.DrawTexture(new Rect((int)logoX, (int)logoY, (int)logoW, (int)logoH), logoTex);
         if(GUI.Button(new Rect((int)soundButtonX, (int)soundButtonY, (int)soundButtonWidth, (int)soundButtonHeight), CurrentSoundBtn, GUIStyle.none))
         {
-            // The sound flag makes sure only one branch runs per click; without it the second
+            // The toggled flag makes sure only one branch runs per click; without it the second
             // branch would switch the sound straight back.
-            bool sound = false;
-            if(soundSetOn == true && sound == false)
+            bool toggled = false;
+            if(soundSetOn == true && toggled == false)
             {
             CurrentSoundBtn = soundOff;
             PlayerPrefs.SetString("Audio","false");
             mainMenuAudio.audioBool = false;
             soundSetOn = false;
-            sound = true;
+            toggled = true;
             }
-            if(soundSetOn == false && sound == false)
+            if(soundSetOn == false && toggled == false)
             {
             CurrentSoundBtn = soundOn;
             PlayerPrefs.SetString("Audio","true");
             mainMenuAudio.audioBool = true;
             soundSetOn = true;
-            sound = true;
+            toggled = true;
             }
             
         }
@@ -197,8 +197,8 @@ public class mainmenuui : MonoBehaviour
 
         if(credits == true)
         {
-        GUI.DrawTexture(new Rect (0, 0, (int)playButtonW, (int)playButtonH), creditsTex);
-        GUI.DrawTexture(new Rect (0, 0, (int)playButtonW, (int)playButtonH), currentCredits);   
+        GUI.DrawTexture(new Rect (0, 0, (int)screenWidth, (int)screenHeight), creditsTex);
+        GUI.DrawTexture(new Rect (0, 0, (int)screenWidth, (int)screenHeight), currentCredits);   
         }
     }
 

@@ -5,8 +5,7 @@ using System.Collections;
 /// Overlay drawn with immediate-mode GUI. Update samples game state and drives the upgrade-button
 /// slide, and OnGUI lays everything out as fractions of the current screen size every frame.
 /// </summary>
-public class 
-ui : MonoBehaviour 
+public class ui : MonoBehaviour 
 {
 	public Texture2D coinlarge;
 	public new Camera camera;
@@ -408,22 +407,22 @@ ui : MonoBehaviour
 			// Sound toggle. It writes the "Audio" preference as the strings "true" and "false" and
 			// updates game.audioBool right away.
 			if (GUI.Button (new Rect ((int)endGameHighScoreX, (int)endGameHighScoreY, (int)playerUIX, (int)playerUIY), CurrentSoundBtn, GUIStyle.none)) {
-				// b1 stops the second branch from undoing the first within the same click.
-				bool b1 = false;
-				if (soundSetOn == true && b1 == false) { 
+				// toggled stops the second branch from undoing the first within the same click.
+				bool toggled = false;
+				if (soundSetOn == true && toggled == false) { 
 					CurrentSoundBtn = soundOff;
 					PlayerPrefs.SetString("Audio", "false"); 
 					game.audioBool = false;
 					soundSetOn = false;
-					b1 = true;
+					toggled = true;
 				}
 					
-				if (soundSetOn == false && b1 == false) { 
+				if (soundSetOn == false && toggled == false) { 
 					CurrentSoundBtn = soundOn;
 					PlayerPrefs.SetString("Audio", "true"); 
 					game.audioBool = true;
 					soundSetOn = true;
-					b1 = true;
+					toggled = true;
 				}
 
 
@@ -680,16 +679,16 @@ ui : MonoBehaviour
 		//tap the cloud
 		int fightNumber = (int)Mathf.Round (game.fightTap / 4);
 		// The cloud is the health-bar size divided by 1.5.
-		float abc = 1.5f;
+		float cloudDivisor = 1.5f;
 		// Anchors the cloud to the enemy on screen. WorldToScreenPoint counts Y from the bottom,
 		// but GUI counts from the top, hence Screen.height - y.
-		Vector3 hoboPos = camera.WorldToScreenPoint (enemyHobo.position);
-		int cloudX = (int)hoboPos.x - (int)(0.09375f * Screen.width);
-		int cloudY = Screen.height - (int)hoboPos.y - (int)(0.18518518f * Screen.height);
-		int cloudTextShadowX = (int)hoboPos.x - (int)(0.0703125f * Screen.width);
-		int cloudTextShadowY = Screen.height - (int)hoboPos.y - (int)(0.18240741f * Screen.height);
-		int cloudTextX = (int)hoboPos.x - (int)(0.072916664f * Screen.width);
-		int cloudTextY = Screen.height - (int)hoboPos.y - (int)(0.17962962f * Screen.height);
+		Vector3 enemyHoboPos = camera.WorldToScreenPoint (enemyHobo.position);
+		int cloudX = (int)enemyHoboPos.x - (int)(0.09375f * Screen.width);
+		int cloudY = Screen.height - (int)enemyHoboPos.y - (int)(0.18518518f * Screen.height);
+		int cloudTextShadowX = (int)enemyHoboPos.x - (int)(0.0703125f * Screen.width);
+		int cloudTextShadowY = Screen.height - (int)enemyHoboPos.y - (int)(0.18240741f * Screen.height);
+		int cloudTextX = (int)enemyHoboPos.x - (int)(0.072916664f * Screen.width);
+		int cloudTextY = Screen.height - (int)enemyHoboPos.y - (int)(0.17962962f * Screen.height);
 		bool showText = true;
 
 		// Frame 26 is the blank texture. It hides the cloud and its text when there is no active
@@ -708,85 +707,85 @@ ui : MonoBehaviour
 	// 0, shows tap00.
 	switch (fightNumber) {
 		case 1:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap01, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap01, GUIStyle.none);
 			break;
 		case 2:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap02, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap02, GUIStyle.none);
 			break;
 		case 3:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap03, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap03, GUIStyle.none);
 			break;
 		case 4:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap04, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap04, GUIStyle.none);
 			break;
 		case 5:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap05, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap05, GUIStyle.none);
 			break;
 		case 6:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap06, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap06, GUIStyle.none);
 			break;
 		case 7:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap07, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap07, GUIStyle.none);
 			break;
 		case 8:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap08, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap08, GUIStyle.none);
 			break;
 		case 9:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap09, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap09, GUIStyle.none);
 			break;
 		case 10:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap10, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap10, GUIStyle.none);
 			break;
 		case 11:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap11, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap11, GUIStyle.none);
 			break;
 		case 12:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap12, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap12, GUIStyle.none);
 			break;
 		case 13:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap13, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap13, GUIStyle.none);
 			break;
 		case 14:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap14, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap14, GUIStyle.none);
 			break;
 		case 15:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap15, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap15, GUIStyle.none);
 			break;
 		case 16:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap16, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap16, GUIStyle.none);
 			break;
 		case 17:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap17, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap17, GUIStyle.none);
 			break;
 		case 18:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap18, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap18, GUIStyle.none);
 			break;
 		case 19:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap19, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap19, GUIStyle.none);
 			break;
 		case 20:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap20, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap20, GUIStyle.none);
 			break;
 		case 21:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap21, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap21, GUIStyle.none);
 			break;
 		case 22:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap22, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap22, GUIStyle.none);
 			break;
 		case 23:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap23, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap23, GUIStyle.none);
 			break;
         case 24:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap24, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap24, GUIStyle.none);
 			break;
         case 25:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap25, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap25, GUIStyle.none);
 			break;
 		case 26:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), uiblank, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), uiblank, GUIStyle.none);
 			break;
 		default:
-			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / abc, (int)healthBarHeight / abc), tap00, GUIStyle.none);
+			GUI.Button (new Rect (cloudX, cloudY, (int)healthBarWidth / cloudDivisor, (int)healthBarHeight / cloudDivisor), tap00, GUIStyle.none);
 			break;
 
 
